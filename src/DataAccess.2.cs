@@ -1,7 +1,5 @@
 public static partial class DataAccess
 {
-    public static CodeMap CodeTable;
-
     public static void InitializeData()
     {
         CodeTable.FormatVersion = 77;

@@ -13,20 +13,6 @@ using System.Runtime.CompilerServices;
 
 public static partial class DataAccess
 {
-    public static int ChunkCount;
-    public static int ProgressValue;
-    public static bool IsBusy;
-    public static string StatusText;
-    public static string ConnectionString;
-    public static byte[] FileBuffer;
-    public static long FileLength;
-    public static double ElapsedSeconds;
-    public static string DataDirectory;
-    public static string CurrentUserName;
-    public static DatabaseRecord[] Entries;
-    public static LicenseRecord ActiveProfile;
-    public static AppConfig Device;
-
     public static bool SyncPackage(string record_id, string description, string indica)
     {
         byte[] buffer2 = null;

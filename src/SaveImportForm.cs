@@ -55,95 +55,95 @@ public sealed class SaveImportForm : Form
 		this.SuspendLayout();
 		this.EntryComboBox.FormattingEnabled = true;
 		this.EntryComboBox.Location = new System.Drawing.Point(73, 3);
-		this.EntryComboBox.Name = StringTable.mx(963746646);
+		this.EntryComboBox.Name = StringTable.Get(963746646);
 		this.EntryComboBox.Size = new System.Drawing.Size(157, 21);
 		this.EntryComboBox.TabIndex = 5;
 		this.ConfirmButton.Location = new System.Drawing.Point(273, 51);
-		this.ConfirmButton.Name = StringTable.mx(963747001);
+		this.ConfirmButton.Name = StringTable.Get(963747001);
 		this.ConfirmButton.Size = new System.Drawing.Size(75, 23);
 		this.ConfirmButton.TabIndex = 7;
-		this.ConfirmButton.Text = StringTable.mx(963746954);
+		this.ConfirmButton.Text = StringTable.Get(963746954);
 		this.ConfirmButton.UseVisualStyleBackColor = true;
-		this.FileDialog.FileName = StringTable.mx(963746951);
+		this.FileDialog.FileName = StringTable.Get(963746951);
 		this.SlotLabel.AutoSize = true;
 		this.SlotLabel.Location = new System.Drawing.Point(11, 6);
-		this.SlotLabel.Name = StringTable.mx(963747049);
+		this.SlotLabel.Name = StringTable.Get(963747049);
 		this.SlotLabel.Size = new System.Drawing.Size(56, 13);
 		this.SlotLabel.TabIndex = 2;
-		this.SlotLabel.Text = StringTable.mx(963747044);
+		this.SlotLabel.Text = StringTable.Get(963747044);
 		this.NameLabel.AutoSize = true;
 		this.NameLabel.Location = new System.Drawing.Point(11, 44);
-		this.NameLabel.Name = StringTable.mx(963747061);
+		this.NameLabel.Name = StringTable.Get(963747061);
 		this.NameLabel.Size = new System.Drawing.Size(60, 13);
 		this.NameLabel.TabIndex = 3;
-		this.NameLabel.Text = StringTable.mx(963747008);
+		this.NameLabel.Text = StringTable.Get(963747008);
 		this.NameTextBox.Location = new System.Drawing.Point(73, 41);
-		this.NameTextBox.Name = StringTable.mx(963747030);
+		this.NameTextBox.Name = StringTable.Get(963747030);
 		this.NameTextBox.Size = new System.Drawing.Size(157, 20);
 		this.NameTextBox.TabIndex = 1;
 		this.NotesLabel.AutoSize = true;
 		this.NotesLabel.Location = new System.Drawing.Point(11, 73);
-		this.NotesLabel.Name = StringTable.mx(963746877);
+		this.NotesLabel.Name = StringTable.Get(963746877);
 		this.NotesLabel.Size = new System.Drawing.Size(35, 13);
 		this.NotesLabel.TabIndex = 5;
-		this.NotesLabel.Text = StringTable.mx(963746830);
+		this.NotesLabel.Text = StringTable.Get(963746830);
 		this.NotesTextBox.Location = new System.Drawing.Point(73, 70);
 		this.NotesTextBox.Multiline = true;
-		this.NotesTextBox.Name = StringTable.mx(963746842);
+		this.NotesTextBox.Name = StringTable.Get(963746842);
 		this.NotesTextBox.Size = new System.Drawing.Size(157, 94);
 		this.NotesTextBox.TabIndex = 2;
 		this.TrainerNameLabel.AutoSize = true;
 		this.TrainerNameLabel.Location = new System.Drawing.Point(11, 173);
-		this.TrainerNameLabel.Name = StringTable.mx(963746927);
+		this.TrainerNameLabel.Name = StringTable.Get(963746927);
 		this.TrainerNameLabel.Size = new System.Drawing.Size(36, 13);
 		this.TrainerNameLabel.TabIndex = 7;
-		this.TrainerNameLabel.Text = StringTable.mx(963746942);
+		this.TrainerNameLabel.Text = StringTable.Get(963746942);
 		this.TrainerNameTextBox.Location = new System.Drawing.Point(73, 170);
-		this.TrainerNameTextBox.Name = StringTable.mx(963746889);
+		this.TrainerNameTextBox.Name = StringTable.Get(963746889);
 		this.TrainerNameTextBox.Size = new System.Drawing.Size(157, 20);
 		this.TrainerNameTextBox.TabIndex = 3;
 		this.TrainerIdTextBox.Location = new System.Drawing.Point(73, 196);
-		this.TrainerIdTextBox.Name = StringTable.mx(963746906);
+		this.TrainerIdTextBox.Name = StringTable.Get(963746906);
 		this.TrainerIdTextBox.Size = new System.Drawing.Size(157, 20);
 		this.TrainerIdTextBox.TabIndex = 4;
 		this.TrainerIdLabel.AutoSize = true;
 		this.TrainerIdLabel.Location = new System.Drawing.Point(11, 199);
-		this.TrainerIdLabel.Name = StringTable.mx(963747241);
+		this.TrainerIdLabel.Name = StringTable.Get(963747241);
 		this.TrainerIdLabel.Size = new System.Drawing.Size(48, 13);
 		this.TrainerIdLabel.TabIndex = 9;
-		this.TrainerIdLabel.Text = StringTable.mx(963747257);
+		this.TrainerIdLabel.Text = StringTable.Get(963747257);
 		this.FileLabel.AutoSize = true;
 		this.FileLabel.Location = new System.Drawing.Point(11, 15);
-		this.FileLabel.Name = StringTable.mx(963747210);
+		this.FileLabel.Name = StringTable.Get(963747210);
 		this.FileLabel.Size = new System.Drawing.Size(49, 13);
 		this.FileLabel.TabIndex = 12;
-		this.FileLabel.Text = StringTable.mx(963747205);
+		this.FileLabel.Text = StringTable.Get(963747205);
 		this.FilePathTextBox.Location = new System.Drawing.Point(73, 12);
-		this.FilePathTextBox.Name = StringTable.mx(963747222);
+		this.FilePathTextBox.Name = StringTable.Get(963747222);
 		this.FilePathTextBox.Size = new System.Drawing.Size(275, 20);
 		this.FilePathTextBox.TabIndex = 0;
 		this.VersionComboBox.FormattingEnabled = true;
 		this.VersionComboBox.Location = new System.Drawing.Point(73, 30);
-		this.VersionComboBox.Name = StringTable.mx(963747300);
+		this.VersionComboBox.Name = StringTable.Get(963747300);
 		this.VersionComboBox.Size = new System.Drawing.Size(121, 21);
 		this.VersionComboBox.TabIndex = 6;
 		this.VersionLabel.AutoSize = true;
 		this.VersionLabel.Location = new System.Drawing.Point(11, 33);
-		this.VersionLabel.Name = StringTable.mx(963747272);
+		this.VersionLabel.Name = StringTable.Get(963747272);
 		this.VersionLabel.Size = new System.Drawing.Size(59, 13);
 		this.VersionLabel.TabIndex = 15;
-		this.VersionLabel.Text = StringTable.mx(963747291);
+		this.VersionLabel.Text = StringTable.Get(963747291);
 		this.CancelButton.Location = new System.Drawing.Point(273, 80);
-		this.CancelButton.Name = StringTable.mx(963747114);
+		this.CancelButton.Name = StringTable.Get(963747114);
 		this.CancelButton.Size = new System.Drawing.Size(75, 23);
 		this.CancelButton.TabIndex = 8;
-		this.CancelButton.Text = StringTable.mx(963747129);
+		this.CancelButton.Text = StringTable.Get(963747129);
 		this.CancelButton.UseVisualStyleBackColor = true;
 		this.BrowseButton.Location = new System.Drawing.Point(294, 39);
-		this.BrowseButton.Name = StringTable.mx(963747124);
+		this.BrowseButton.Name = StringTable.Get(963747124);
 		this.BrowseButton.Size = new System.Drawing.Size(54, 22);
 		this.BrowseButton.TabIndex = 9;
-		this.BrowseButton.Text = StringTable.mx(963747096);
+		this.BrowseButton.Text = StringTable.Get(963747096);
 		this.BrowseButton.UseVisualStyleBackColor = true;
 		this.OptionsPanel.Controls.Add(this.FlagCheckBox);
 		this.OptionsPanel.Controls.Add(this.EntryComboBox);
@@ -153,28 +153,28 @@ public sealed class SaveImportForm : Form
 		this.OptionsPanel.Controls.Add(this.VersionComboBox);
 		this.OptionsPanel.Controls.Add(this.VersionLabel);
 		this.OptionsPanel.Location = new System.Drawing.Point(0, 222);
-		this.OptionsPanel.Name = StringTable.mx(963747179);
+		this.OptionsPanel.Name = StringTable.Get(963747179);
 		this.OptionsPanel.Size = new System.Drawing.Size(348, 168);
 		this.OptionsPanel.TabIndex = 17;
 		this.FlagCheckBox.AutoSize = true;
 		this.FlagCheckBox.Location = new System.Drawing.Point(73, 61);
-		this.FlagCheckBox.Name = StringTable.mx(963747174);
+		this.FlagCheckBox.Name = StringTable.Get(963747174);
 		this.FlagCheckBox.Size = new System.Drawing.Size(64, 17);
 		this.FlagCheckBox.TabIndex = 18;
-		this.FlagCheckBox.Text = StringTable.mx(963747189);
+		this.FlagCheckBox.Text = StringTable.Get(963747189);
 		this.FlagCheckBox.UseVisualStyleBackColor = true;
 		this.LoadButton.Location = new System.Drawing.Point(245, 170);
-		this.LoadButton.Name = StringTable.mx(963747142);
+		this.LoadButton.Name = StringTable.Get(963747142);
 		this.LoadButton.Size = new System.Drawing.Size(54, 22);
 		this.LoadButton.TabIndex = 18;
-		this.LoadButton.Text = StringTable.mx(963747496);
+		this.LoadButton.Text = StringTable.Get(963747496);
 		this.LoadButton.UseVisualStyleBackColor = true;
 		this.PreviewCheckBox.AutoSize = true;
 		this.PreviewCheckBox.Location = new System.Drawing.Point(247, 198);
-		this.PreviewCheckBox.Name = StringTable.mx(963747515);
+		this.PreviewCheckBox.Name = StringTable.Get(963747515);
 		this.PreviewCheckBox.Size = new System.Drawing.Size(86, 17);
 		this.PreviewCheckBox.TabIndex = 19;
-		this.PreviewCheckBox.Text = StringTable.mx(963747458);
+		this.PreviewCheckBox.Text = StringTable.Get(963747458);
 		this.PreviewCheckBox.UseVisualStyleBackColor = true;
 		this.AutoScaleDimensions = new System.Drawing.SizeF(6f, 13f);
 		this.AutoScaleMode = AutoScaleMode.Font;
@@ -194,8 +194,8 @@ public sealed class SaveImportForm : Form
 		this.Controls.Add(this.TrainerNameLabel);
 		this.Controls.Add(this.NameLabel);
 		this.Controls.Add(this.LoadButton);
-		this.Name = StringTable.mx(963747478);
-		this.Text = StringTable.mx(963747478);
+		this.Name = StringTable.Get(963747478);
+		this.Text = StringTable.Get(963747478);
 		this.OptionsPanel.ResumeLayout(false);
 		this.OptionsPanel.PerformLayout();
 		this.ResumeLayout(false);
@@ -562,21 +562,21 @@ public sealed class SaveImportForm : Form
 
 	private void ImportCalibrationDataForm_Load(object sender, EventArgs e)
 	{
-		Text = StringTable.mx(963745967);
+		Text = StringTable.Get(963745967);
 		TopMost = true;
-		Location = AppHost.pc.qw().Location;
+		Location = AppHost.Forms.GetMainForm().Location;
 		int num = 1;
-		byte b = DataAccess.CodeTable.jm;
+		byte b = DataAccess.CodeTable.FormatVersion;
 		for (int index = num; index <= b; index++)
 		{
-			if (!DataAccess.CodeTable.jl[index - 1])
+			if (!DataAccess.CodeTable.Skips[index - 1])
 			{
-				EntryComboBox.Items.Add(DataAccess.CodeTable.je[index - 1]);
+				EntryComboBox.Items.Add(DataAccess.CodeTable.Labels[index - 1]);
 			}
 		}
 		EntryComboBox.SelectedIndex = 0;
-		VersionComboBox.Items.Add(StringTable.mx(963747556));
-		VersionComboBox.Items.Add(StringTable.mx(963745932));
+		VersionComboBox.Items.Add(StringTable.Get(963747556));
+		VersionComboBox.Items.Add(StringTable.Get(963745932));
 		VersionComboBox.SelectedIndex = 1;
 		if (DataAccess.ItemLimit == -1)
 		{
@@ -598,11 +598,11 @@ public sealed class SaveImportForm : Form
 	{
 		int num = cal;
 		int num2 = 1;
-		byte index = DataAccess.CodeTable.jm;
+		byte index = DataAccess.CodeTable.FormatVersion;
 
 		for (int i = num2; i <= index; i++)
 		{
-			if (DataAccess.CodeTable.jl[i - 1])
+			if (DataAccess.CodeTable.Skips[i - 1])
 			{
 				num++;
 			}
@@ -632,32 +632,32 @@ public sealed class SaveImportForm : Form
 	{
 		if (NameTextBox.Text == string.Empty)
 		{
-			Interaction.MsgBox(StringTable.mx(963747570), Microsoft.VisualBasic.MsgBoxStyle.OkOnly, StringTable.mx(963745967));
+			Interaction.MsgBox(StringTable.Get(963747570), Microsoft.VisualBasic.MsgBoxStyle.OkOnly, StringTable.Get(963745967));
 			return;
 		}
 		if (NameTextBox.Text.Length > 31)
 		{
-			Interaction.MsgBox(StringTable.mx(963747540), Microsoft.VisualBasic.MsgBoxStyle.OkOnly, StringTable.mx(963745967));
+			Interaction.MsgBox(StringTable.Get(963747540), Microsoft.VisualBasic.MsgBoxStyle.OkOnly, StringTable.Get(963745967));
 			return;
 		}
 		string text = FilePathTextBox.Text;
 		text = System.IO.Path.GetFileName(text);
 		if (text.Length > 54)
 		{
-			Interaction.MsgBox(StringTable.mx(963747354) + Conversions.ToString(55) + StringTable.mx(963747455), Microsoft.VisualBasic.MsgBoxStyle.OkOnly, StringTable.mx(963745967));
+			Interaction.MsgBox(StringTable.Get(963747354) + Conversions.ToString(55) + StringTable.Get(963747455), Microsoft.VisualBasic.MsgBoxStyle.OkOnly, StringTable.Get(963745967));
 			return;
 		}
-		if (!DataAccess.ValidateFile(FilePathTextBox.Text, DataAccess.CodeTable.jb[GetCalibrationIndex(EntryComboBox.SelectedIndex)], FlagCheckBox.Checked))
+		if (!DataAccess.ValidateFile(FilePathTextBox.Text, DataAccess.CodeTable.PayloadBytes[GetCalibrationIndex(EntryComboBox.SelectedIndex)], FlagCheckBox.Checked))
 		{
 			return;
 		}
 		DataAccess.BatchSize = 0;
 		if (PreviewCheckBox.Checked)
 		{
-			AppHost.pc.qy().lt = FilePathTextBox.Text;
-			AppHost.pc.qy().lu = TrainerNameTextBox.Text;
-			AppHost.pc.qy().lv = string.Empty;
-			AppHost.pc.qy().Show();
+			AppHost.Forms.qy().lt = FilePathTextBox.Text;
+			AppHost.Forms.qy().lu = TrainerNameTextBox.Text;
+			AppHost.Forms.qy().lv = string.Empty;
+			AppHost.Forms.qy().Show();
 			while (DataAccess.BatchSize == 0)
 			{
 				Application.DoEvents();
@@ -683,8 +683,8 @@ public sealed class SaveImportForm : Form
 
 	private void BrowseForFile()
 	{
-		FileDialog.Title = Conversions.ToString(StringTable.mx(963747402) + FileDialog.InitialDirectory == Environment.GetFolderPath(Environment.SpecialFolder.Desktop));
-		FileDialog.Filter = StringTable.mx(963747408);
+		FileDialog.Title = Conversions.ToString(StringTable.Get(963747402) + FileDialog.InitialDirectory == Environment.GetFolderPath(Environment.SpecialFolder.Desktop));
+		FileDialog.Filter = StringTable.Get(963747408);
 		FileDialog.FileName = string.Empty;
 		FileDialog.CheckFileExists = true;
 		FileDialog.RestoreDirectory = true;
@@ -721,12 +721,12 @@ public sealed class SaveImportForm : Form
 	private void LoadButton_Click(object sender, EventArgs e)
 	{
 		string text = string.Empty;
-		if (System.IO.File.Exists(FilePathTextBox.Text) && DataAccess.CodeTable.ji[GetCalibrationIndex(EntryComboBox.SelectedIndex)] != 0)
+		if (System.IO.File.Exists(FilePathTextBox.Text) && DataAccess.CodeTable.CheckOffsets[GetCalibrationIndex(EntryComboBox.SelectedIndex)] != 0)
 		{
 			DataAccess.FileLength = FileSystem.FileLen(FilePathTextBox.Text);
 			DataAccess.FileBuffer = new byte[checked((int)DataAccess.FileLength + 1)];
 			DataAccess.FileBuffer = System.IO.File.ReadAllBytes(FilePathTextBox.Text);
-			int offset = DataAccess.CodeTable.ji[GetCalibrationIndex(EntryComboBox.SelectedIndex)];
+			int offset = DataAccess.CodeTable.CheckOffsets[GetCalibrationIndex(EntryComboBox.SelectedIndex)];
 			int num = 1;
 			do
 			{
@@ -741,7 +741,7 @@ public sealed class SaveImportForm : Form
 			DataAccess.FileBuffer = new byte[2];
 			if (Enumerable.Count(text) == 7)
 			{
-				if (DataAccess.CodeTable.jd[GetCalibrationIndex(EntryComboBox.SelectedIndex)])
+				if (DataAccess.CodeTable.Flags[GetCalibrationIndex(EntryComboBox.SelectedIndex)])
 				{
 					TrainerIdTextBox.Text = text;
 				}
@@ -755,7 +755,7 @@ public sealed class SaveImportForm : Form
 
 	private void EntryComboBox_SelectedIndexChanged(object sender, EventArgs e)
 	{
-		if (DataAccess.CodeTable.jj[GetCalibrationIndex(EntryComboBox.SelectedIndex)] == 0 & DataAccess.CodeTable.jk[GetCalibrationIndex(EntryComboBox.SelectedIndex)] == 0)
+		if (DataAccess.CodeTable.PrefixShifts[GetCalibrationIndex(EntryComboBox.SelectedIndex)] == 0 & DataAccess.CodeTable.SuffixShifts[GetCalibrationIndex(EntryComboBox.SelectedIndex)] == 0)
 		{
 			FlagCheckBox.Checked = false;
 			FlagCheckBox.Enabled = false;
@@ -765,7 +765,7 @@ public sealed class SaveImportForm : Form
 			FlagCheckBox.Checked = true;
 			FlagCheckBox.Enabled = true;
 		}
-		if (DataAccess.CodeTable.jc[GetCalibrationIndex(EntryComboBox.SelectedIndex)] == 1)
+		if (DataAccess.CodeTable.ValidationMode[GetCalibrationIndex(EntryComboBox.SelectedIndex)] == 1)
 		{
 			PreviewCheckBox.Enabled = true;
 			return;
