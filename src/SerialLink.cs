@@ -30,8 +30,9 @@ public static class SerialLink
             try
             {
                 FileStream input = new FileStream(PortName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite, 1);
-                output = new FileStream(PortName, FileMode.Open, FileAccess.Write, FileShare.ReadWrite, 1);
-                Thread reader = new Thread(() => Receive(input)) { IsBackground = true };
+                FileStream writer = new FileStream(PortName, FileMode.Open, FileAccess.Write, FileShare.ReadWrite, 1);
+                output = writer;
+                Thread reader = new Thread(() => Receive(input, writer)) { IsBackground = true };
                 reader.Start();
                 return true;
             }
@@ -46,7 +47,7 @@ public static class SerialLink
         }
     }
 
-    private static void Receive(FileStream input)
+    private static void Receive(FileStream input, FileStream writer)
     {
         byte[] chunk = new byte[4096];
         try
@@ -74,7 +75,10 @@ public static class SerialLink
         }
         lock (gate)
         {
-            output = null;
+            if (output == writer)
+            {
+                output = null;
+            }
         }
     }
 
