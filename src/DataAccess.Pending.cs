@@ -5,10 +5,7 @@ public static partial class DataAccess
     public static string ExtractFirstEntry() { throw new NotImplementedException(); }
     public static void PackBufferIntoZip(string name) { throw new NotImplementedException(); }
     public static long ParseHex(string text) { throw new NotImplementedException(); }
-    public static byte FindCode(string label) { throw new NotImplementedException(); }
-    public static string FindName(int code) { throw new NotImplementedException(); }
     public static bool HasRecord(string name) { throw new NotImplementedException(); }
     public static bool DownloadPackage(string name) { throw new NotImplementedException(); }
     public static bool DownloadFile(string name) { throw new NotImplementedException(); }
-    public static bool ValidateFile(string path, byte code, bool flag) { throw new NotImplementedException(); }
 }
