@@ -94,9 +94,9 @@ public static partial class DataAccess
                 {
                     record_name = reader.GetString(2);
                 }
-                if (!reader.IsDBNull(3))
+                if (!reader.IsDBNull(2))
                 {
-                    oldName = reader.GetString(3);
+                    oldName = reader.GetString(2);
                 }
                 if (Operators.CompareString(ActiveProfile.Tag, oldName, false) == 0)
                 {
@@ -236,15 +236,16 @@ public static partial class DataAccess
                     IsBusy = false;
                     if (bUpdate)
                     {
-                        cmd_txt = "UPDATE DIRECTORY Set versions_dir= '" + delete_list[checked(j - 1)].ToString() + "', PROD = @PROD WHERE     (pgm_id =" + " SELECT @@RowCount as result;";
+                        cmd_txt = "UPDATE DIRECTORY Set versions_dir= '" + delete_list[checked(j - 1)].ToString() + "', PROD = @PROD WHERE     (pgm_id =" + " @row_id)" + " SELECT @@RowCount as result;";
                     }
                     else
                     {
-                        cmd_txt = "INSERT INTO [DIRECTORY] (pgm_id, description, pgm_name, modified, versions_dir,PROD) VALUES (" + delete_list[checked(j - 1)].ToString() + ", @PROD, @description, '" + " SELECT @@RowCount as result;";
+                        cmd_txt = "INSERT INTO [DIRECTORY] (pgm_id, description, pgm_name, modified, versions_dir,PROD) VALUES (" + delete_list[checked(j - 1)].ToString() + ", @PROD, @description, '" + "', @row_id, @PROD)" + " SELECT @@RowCount as result;";
                     }
                     cmd = new SqlCommand(cmd_txt, dbconn);
                     AddText(cmd, "@PROD", indica);
                     AddText(cmd, "@description", description);
+                    AddText(cmd, "@row_id", delete_list[checked(j - 1)].ToString());
                     cmd.ExecuteNonQuery();
                     DatabaseRecord record;
                     record.Server = record_name;
@@ -407,10 +408,11 @@ public static partial class DataAccess
                         FilesRestored = true;
                         FileBuffer = new byte[2];
                         IsBusy = false;
-                        cmd_txt = "UPDATE DIRECTORY Set description=@description, [pgm_name] = @pgm_name, PROD='";
+                        cmd_txt = "UPDATE DIRECTORY Set description=@description, [pgm_name] = @pgm_name, PROD='" + "' WHERE [pgm_name] = @row_name";
                         cmd = new SqlCommand(cmd_txt, dbconn);
                         AddText(cmd, "@description", file_list[checked(l - 1)]);
                         AddText(cmd, "@pgm_name", SQL);
+                        AddText(cmd, "@row_name", file_list[checked(l - 1)]);
                         cmd.ExecuteNonQuery();
                         DatabaseRecord record;
                         record.Server = record_name;
@@ -811,6 +813,7 @@ public static partial class DataAccess
                     FileBuffer = (byte[])Utils.CopyArray((Array) FileBuffer, new byte[checked((int)(FileLength - 1L) + 1)]);
                     pgmParam = new SqlParameter("@pgm", FileBuffer);
                     cmd.Parameters.Add(pgmParam);
+                    cmd.Parameters.Add(new SqlParameter("@pgm_length", FileBuffer));
                     int varlen = Conversions.ToInteger(cmd.ExecuteScalar());
                     if (Information.IsNothing(ActiveProfile.Tag))
                     {
@@ -819,8 +822,8 @@ public static partial class DataAccess
                     cmd_txt = "INSERT INTO [DIRECTORY] ([pgm_id], [pgm_name], [description], [categ], [id], [prod_name], [modified], [type], [sequence], [oldName], [record_id]) VALUES (@pgm_id, @pgm_name, @description, @categ, @id, @prod_name, @modified, @type, @sequence, @oldName, @record_id)  SELECT SCOPE_IDENTITY()";
                     cmd = new SqlCommand(cmd_txt, dbconn);
                     AddText(cmd, "@pgm_id", DB_id);
-                    AddText(cmd, "@pgm_name", Entries[checked(i - 1)].Server);
-                    AddText(cmd, "@description", CurrentUserName);
+                    AddText(cmd, "@pgm_name", DB_id);
+                    AddText(cmd, "@description", Entries[checked(i - 1)].Server);
                     AddText(cmd, "@categ", categ);
                     AddText(cmd, "@id", sVer);
                     AddText(cmd, "@prod_name", strName);
