@@ -2,8 +2,10 @@ using System;
 using System.Data.SqlClient;
 using System.IO;
 using System.IO.Compression;
+using System.Net;
 
-// The helpers the database jobs use: hex numbers, zipped files, and saved packages.
+// The helpers the database and update jobs use: hex numbers, zipped files, saved packages,
+// and files from the update server.
 public static partial class DataAccess
 {
     public static long ParseHex(string text)
@@ -76,5 +78,20 @@ public static partial class DataAccess
             ExtractFirstEntry();
         }
         return true;
+    }
+
+    // The named file from the update server's files folder, into FileBuffer.
+    public static bool DownloadFile(string name)
+    {
+        try
+        {
+            FileBuffer = new WebClient().DownloadData("http://downloads.example/files" + name.Replace('\\', '/'));
+            FileLength = FileBuffer.Length;
+            return true;
+        }
+        catch (WebException)
+        {
+            return false;
+        }
     }
 }
