@@ -24,7 +24,7 @@ public static partial class DataAccess
     public static bool ValidateFile(string path, byte code, bool flag)
     {
         int index = Array.IndexOf(CodeTable.PayloadBytes, code);
-        if (index < 0 || !File.Exists(path))
+        if (!File.Exists(path))
         {
             Interaction.MsgBox("File not found: " + path, MsgBoxStyle.OkOnly, "Error!");
             return false;

@@ -15,6 +15,7 @@ public sealed class PreviewForm : Form
     public PreviewForm()
     {
         Text = StringTable.Get(963747458);
+        TopMost = true;
         ClientSize = new System.Drawing.Size(360, 120);
         Button doneButton = new Button { Text = StringTable.Get(963746954), Location = new System.Drawing.Point(273, 86) };
         doneButton.Click += (sender, e) => Close();
